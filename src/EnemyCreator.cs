@@ -36,8 +36,7 @@ public class EnemyCreator : MonoBehaviour
                 levels.Remove(x);
                 Instantiate(enemy[x-1]);
             }
-			// The fixed 2 s interval ignores getEnemyCreateTime.
-			startTime = Time.time + 2f;
+			startTime = Time.time + GameDifficultyController.getEnemyCreateTime();
 		}
 
 	}

@@ -11,6 +11,9 @@ public class GameController : MonoBehaviour {
     /// </summary>
     public static int gameState = 1;
 
+    public const int GAME_INIT = 0;
+    public const int GAME_PAUSED = 1;
+
     int score;
 
 	void Start () {

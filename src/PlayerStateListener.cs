@@ -23,7 +23,7 @@ public class PlayerStateListener : MonoBehaviour {
     {
         screenWidth = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0, 0)).x * 2;
         screenHeight = Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height, 0)).y * 2;
-		// 1 means sound on here, the reverse of what the settings dialog writes.
+		// 1 means sound on, as the settings dialog writes it.
 		flag= PlayerPrefs.GetInt("isSoundOn", 1);
 		volume = PlayerPrefs.GetFloat ("volume", 1f);
 		temp.stateDelayTimer [ (int)PlayerController.playerStates.firingWeapon ] = 0;

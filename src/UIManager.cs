@@ -50,8 +50,8 @@ public class UIManager : MonoBehaviour {
 		settingsButton.SetBool ("isHidden", true);
 		dialog.enabled = true;
 		dialog.SetBool ("isHidden", false);
-		// The stored value 0 means on here, the reverse of the PlayerStateListener default.
-		sound.isOn = PlayerPrefs.GetInt ("isSoundOn", 0) == 0 ? true : false;
+		// The stored value 1 means on, as PlayerStateListener reads it.
+		sound.isOn = PlayerPrefs.GetInt ("isSoundOn", 1) == 1 ? true : false;
 		volume.value = PlayerPrefs.GetFloat ("volume", 1f);
 	}
 
@@ -64,8 +64,8 @@ public class UIManager : MonoBehaviour {
 
 	public void toggleSound(bool flag )
 	{
-		// Stored inverted: on is saved as 0, off as 1.
-		int val = flag ? 0 : 1;
+		// On is saved as 1, off as 0.
+		int val = flag ? 1 : 0;
 		PlayerPrefs.SetInt ("isSoundOn", val );
 
 	}
