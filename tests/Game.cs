@@ -39,6 +39,15 @@ static class Game {
 			Player.Do(line);
 	}
 
+	/// <summary>
+	/// Runs frames until done, at most that many.
+	/// </summary>
+	public static void RunUntil(Func<bool> done, int frames) {
+		for (int i = 0; i < frames && !done(); i++)
+			Do("frames 1");
+		Assert.True(done());
+	}
+
 	public static void Tap(GameObject go) {
 		Do("tap " + (Host.objects.IndexOf(go) + 1));
 	}

@@ -21,12 +21,6 @@ public class ShooterTests {
 		return Host.objects.Count(go => go.name.StartsWith("enemy_"));
 	}
 
-	static void RunUntil(System.Func<bool> done, int frames) {
-		for (int i = 0; i < frames && !done(); i++)
-			Game.Do("frames 1");
-		Assert.True(done());
-	}
-
 	[Fact]
 	public void CountdownRunsBeforePlayAndNoMouseComesDuringIt() {
 		Game.Start();
@@ -51,7 +45,7 @@ public class ShooterTests {
 		Play();
 		GameObject mouse = Mouse();
 		float start = mouse.transform.position.x;
-		RunUntil(() => GameController.cheeseCount == 2, 600);
+		Game.RunUntil(() => GameController.cheeseCount == 2, 600);
 
 		Assert.True(System.Math.Abs(mouse.transform.position.x) < System.Math.Abs(start));
 		Assert.Contains("sound: eat", Game.Printed());
@@ -76,7 +70,7 @@ public class ShooterTests {
 		GameObject mouse = Mouse();
 		int lane = mouse.name[6] - '0';
 		Assert.DoesNotContain(lane, EnemyCreator.levels);
-		RunUntil(() => GameStatistics.enemyKilled == 1, 120);
+		Game.RunUntil(() => GameStatistics.enemyKilled == 1, 120);
 		Assert.Contains("killed: 1", Host.labels);
 		Assert.Contains(lane, EnemyCreator.levels);
 		Assert.Equal(3, GameController.cheeseCount);
@@ -94,7 +88,7 @@ public class ShooterTests {
 		Assert.Equal(0.25f, GameDifficultyController.getCheeseEatTime(), 3);
 		Assert.Equal(7.9f, GameDifficultyController.getBulletSpeed(), 3);
 
-		RunUntil(() => Mice() == 2, 200);
+		Game.RunUntil(() => Mice() == 2, 200);
 		int frames = 0;
 		for (; Mice() == 2 && frames < 200; frames++)
 			Game.Do("frames 1");
@@ -136,7 +130,7 @@ public class ShooterTests {
 		Play();
 		PlayerPrefs.SetInt("totalkilled", 7);
 		Game.Do("axis Fire2 1");
-		RunUntil(() => Game.Find("GameOver(Clone)") != null, 1500);
+		Game.RunUntil(() => Game.Find("GameOver(Clone)") != null, 1500);
 		int killed = GameStatistics.enemyKilled;
 		int percent = (int)(killed / GameStatistics.bullets * 100f);
 		Assert.True(killed > 0);

@@ -14,8 +14,7 @@ public class SocialTests {
 	/// </summary>
 	static int PlayToGameOver() {
 		Game.Do("call StartGame", "frames 183", "axis Fire2 1");
-		for (int i = 0; i < 1500 && Game.Find("GameOver(Clone)") == null; i++)
-			Game.Do("frames 1");
+		Game.RunUntil(() => Game.Find("GameOver(Clone)") != null, 1500);
 		int killed = GameStatistics.enemyKilled;
 		Game.Do("axis Fire2 0", "frames 1");
 		Game.Tap(Game.Find("list(Clone)"));
