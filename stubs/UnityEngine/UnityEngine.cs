@@ -113,11 +113,12 @@ namespace UnityEngine {
 		/// </summary>
 		internal void Send(string message, params object[] args) {
 			MethodInfo method = GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if (method == null || method.GetParameters().Length != args.Length)
+			ParameterInfo[] parameters = method?.GetParameters();
+			if (method == null || parameters.Length != args.Length)
 				return;
 			object[] values = new object[args.Length];
 			for (int i = 0; i < args.Length; i++)
-				values[i] = args[i] is string text ? Convert.ChangeType(text, method.GetParameters()[i].ParameterType, CultureInfo.InvariantCulture) : args[i];
+				values[i] = args[i] is string text ? Convert.ChangeType(text, parameters[i].ParameterType, CultureInfo.InvariantCulture) : args[i];
 			try {
 				method.Invoke(this, values);
 			} catch (TargetInvocationException e) {
