@@ -121,14 +121,16 @@ public class ChallengeBackground : MonoBehaviour {
 
         if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
         {
-            // Touch position is in screen pixels while the bounds are in world units.
-            if(right.renderer.bounds.Contains(Input.GetTouch(0).position)) {
+            // Touch position is in screen pixels, so it is turned into world units as in the mouse path.
+            Vector3 touchPosition = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+            touchPosition = new Vector3(touchPosition.x, touchPosition.y, 0f);
+            if(right.renderer.bounds.Contains(touchPosition)) {
                 if (cCh != ChallengeConstants.challengeUpperBound)
                 {
                     cCh++;
                     changeChallenge(cCh);
                 }
-            } else if (left.renderer.bounds.Contains(Input.GetTouch(0).position)) {
+            } else if (left.renderer.bounds.Contains(touchPosition)) {
                 if (cCh != ChallengeConstants.challengeLowerBound)
                 {
                     cCh--;

@@ -67,6 +67,10 @@ public class ChallengeTests {
 		Assert.NotNull(Game.Find("cleared(Clone)"));
 		Game.Tap(Game.Find("play(Clone)"));
 		Assert.Equal("Shooter", Host.scene);
+
+		Picker();
+		Game.Do("touch " + (Host.objects.IndexOf(Arrow(0)) + 1));
+		Assert.Equal(2, PlayerPrefs.GetInt("challenge"));
 	}
 
 	[Fact]
