@@ -117,7 +117,6 @@ public class PlayerStateListener : MonoBehaviour {
 					GameObject bullet = (GameObject)Instantiate (bulletPrefab);
 					GameStatistics.bullets++;
 					bullet.transform.position = bulletSpawnTransform.position;
-					PlayerBulletController pc = bullet.GetComponent<PlayerBulletController>();
 					// Blocks further shots for 0.28 s; checkIfAbortOnStateCondition reads this
 					// timer.
 					temp.stateDelayTimer [ (int)PlayerController.playerStates.firingWeapon ] = Time.time + 0.28f;

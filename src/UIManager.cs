@@ -93,7 +93,6 @@ public class UIManager : MonoBehaviour {
 		bool val;
 			val = content_panel.GetBool ("isHidden");
 			content_panel.SetBool ("isHidden", !val);
-			bool gearVal = gear_icon.GetBool ("isHidden");
 			// The gear uses the panel's old value, so the two always toggle together.
 			gear_icon.SetBool ("isHidden", !val);
 
@@ -107,7 +106,6 @@ public class UIManager : MonoBehaviour {
 		bool val;
 		val = social_panel.GetBool ("isHidden");
 		social_panel.SetBool ("isHidden", !val);
-		bool iconVal = social_icon.GetBool ("isHidden");
 		// The icon follows the panel's old value, as in toggleMenu.
 		social_icon.SetBool ("isHidden", !val);
 

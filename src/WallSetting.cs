@@ -15,17 +15,17 @@ public class WallSetting : MonoBehaviour {
 		{
 			// Walls are anchored at the bottom of the view, at the right edge, left edge or
 			// centre.
-			transform.position = new Vector3((float)screenWidth / 2, (float)screenHeight / 2 * -1, 0);
+			transform.position = new Vector3(screenWidth / 2, screenHeight / 2 * -1, 0);
 		
 		}
 		else if (transform.name == "leftWall")
 		{
-			transform.position = new Vector3((float)screenWidth / 2 * -1, (float)screenHeight / 2 * -1, 0);
+			transform.position = new Vector3(screenWidth / 2 * -1, screenHeight / 2 * -1, 0);
 		}
 
 		else if (transform.name == "lowerWall")
 		{
-			transform.position = new Vector3(0, (float)screenHeight / 2 * -1, 0);
+			transform.position = new Vector3(0, screenHeight / 2 * -1, 0);
 		}
 	}
 	
