@@ -74,7 +74,7 @@ public class ChallengeBackground : MonoBehaviour {
 		backButton.transform.position = new Vector3(screenWidth/2.6f * (-1f),screenHeight / 2.5f * (-1f),0f);
 
         // Selection starts at challenge 1, which is never locked.
-        cCh = 1;
+        cCh = ChallengeConstants.challengeLowerBound;
 		var script2 = backButton.GetComponent<PauseMenuButton>();
 		script2.level = "MainMenu";
 
@@ -152,7 +152,7 @@ public class ChallengeBackground : MonoBehaviour {
         PlayerPrefs.SetInt("availBullets", ChallengeConstants.bullets[i]);
         PlayerPrefs.SetInt("challenge", i);
 
-        if(i != 1) {
+        if(i != ChallengeConstants.challengeLowerBound) {
             if (!ChallengeConstants.isChallengeCleared(i-1))
             {
                 play.transform.position = tempPosition;
@@ -180,11 +180,11 @@ public class ChallengeBackground : MonoBehaviour {
 
         // Sorting layer "Background" hides the arrow behind the backdrop at either end of the
         // range.
-        if (i == 1)
+        if (i == ChallengeConstants.challengeLowerBound)
         {
             left.renderer.sortingLayerName = "Background";
         }
-        else if (i==5)
+        else if (i == ChallengeConstants.challengeUpperBound)
         {
             right.renderer.sortingLayerName = "Background";
         }
@@ -233,7 +233,7 @@ public class ChallengeBackground : MonoBehaviour {
         GUI.Label(challenge, "Challenge #: " + cCh, labelStyle);
 
         // A locked challenge shows only its number, not its target or bullets.
-        if (cCh != 1)
+        if (cCh != ChallengeConstants.challengeLowerBound)
         {
             if (!ChallengeConstants.isChallengeCleared(cCh - 1))
             { 

@@ -62,8 +62,8 @@ public class EnemyController : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // State 1 is the intro, where enemies stand still.
-        if(GameController.gameState == 1)
+        // Paused or counting down, enemies stand still.
+        if(GameController.gameState == GameController.GAME_PAUSED)
         {
             Animator anim = GetComponent<Animator>();
             anim.SetBool("isStop", true);

@@ -24,7 +24,7 @@ public class EnemyCreator : MonoBehaviour
     // Update is called once per frame
 	void Update()
 	{
-        if(GameController.gameState != 0)
+        if(GameController.gameState != GameController.GAME_INIT)
             return;
 		if(Time.time >= startTime)
 		{

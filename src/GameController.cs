@@ -7,7 +7,7 @@ public class GameController : MonoBehaviour {
     public static int cheeseCount = 3;
 
     /// <summary>
-    /// 0 playing, 1 intro, 2 over.
+    /// 0 playing, 1 paused or counting down, 2 over.
     /// </summary>
     public static int gameState = 1;
 
@@ -18,7 +18,7 @@ public class GameController : MonoBehaviour {
 
 	void Start () {
 		Application.targetFrameRate = 60;
-        gameState = 1;
+        gameState = GAME_PAUSED;
         Instantiate(Resources.Load("cheese_1"));
         Instantiate(Resources.Load("cheese_2"));
         Instantiate(Resources.Load("cheese_3"));
@@ -44,7 +44,7 @@ public class GameController : MonoBehaviour {
             {
                 // In challenge mode the failure screen appears only while the game is running, so
                 // a game-over already shown by another path isn't duplicated.
-                if (gameState == 0)
+                if (gameState == GAME_INIT)
                 {
                     GameObject obj = Instantiate(gameOver) as GameObject;
                     GameOver go = obj.GetComponent<GameOver>();

@@ -39,7 +39,7 @@ public class GameOver : MonoBehaviour {
         if (currChallenge != 0)
         {
             // The last challenge gets no Next button.
-            if (currChallenge != 5) {
+            if (currChallenge != ChallengeConstants.challengeUpperBound) {
                 // The kill target was stored by the challenge picker.
                 if (GameStatistics.enemyKilled >= PlayerPrefs.GetInt("target", 0)) {
                     canPassOn = true;
