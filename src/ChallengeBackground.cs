@@ -28,7 +28,7 @@ public class ChallengeBackground : MonoBehaviour {
     /// </summary>
     Vector3 tempPosition = new Vector3(100f, 100f, 0f);
     Vector3 exactPosition;
-    Vector3 temp2;
+    Vector3 lockedPosition;
 
 	void Start () {
 
@@ -61,7 +61,7 @@ public class ChallengeBackground : MonoBehaviour {
         locked.transform.localScale = new Vector3(screenHeight * 0.2f / locked.renderer.bounds.size.x, screenHeight * 0.33f / locked.renderer.bounds.size.y, 0f);
         locked.transform.position = tempPosition;
 
-        temp2 = new Vector3(0f, screenHeight / 2f * (-0.15f), 0f);
+        lockedPosition = new Vector3(0f, screenHeight / 2f * (-0.15f), 0f);
 		play = Instantiate(Resources.Load("play")) as GameObject;
 		play.transform.localScale = new Vector3(screenHeight*0.22f/play.renderer.bounds.size.x,screenHeight*0.12f/play.renderer.bounds.size.y,0f);
 		play.transform.position = exactPosition;
@@ -156,7 +156,7 @@ public class ChallengeBackground : MonoBehaviour {
             if (!ChallengeConstants.isChallengeCleared(i-1))
             {
                 play.transform.position = tempPosition;
-                locked.transform.position = temp2;
+                locked.transform.position = lockedPosition;
             }
             else
             { 

@@ -32,15 +32,15 @@ public class ChallengeConstants {
     public static bool isChallengeCleared(int l)
     {
         // Exact token match, so "1" does not match inside "15".
-        string processor = PlayerPrefs.GetString("challenges", "0");
-        if (processor == "0")
+        string cleared = PlayerPrefs.GetString("challenges", "0");
+        if (cleared == "0")
             return false;
 
-        string[] split = processor.Split(',');
+        string[] split = cleared.Split(',');
         string find = "" + l;
-        foreach(string index in split)
+        foreach(string number in split)
         {
-            if (index == find)
+            if (number == find)
                 return true;
         }
 
@@ -65,15 +65,15 @@ public class ChallengeConstants {
         }
         // Achievements End
 
-        string processor = PlayerPrefs.GetString("challenges", "0");
-        if (processor == "0")
+        string cleared = PlayerPrefs.GetString("challenges", "0");
+        if (cleared == "0")
         {
             PlayerPrefs.SetString("challenges", "" + l);
         }
         else
         {
             // Appends, e.g. "1,2" becomes "1,2,3".
-            PlayerPrefs.SetString("challenges", processor + "," + l);
+            PlayerPrefs.SetString("challenges", cleared + "," + l);
         }
         increment();
     }

@@ -3,10 +3,10 @@ using UnityEngine;
 public class EnemyController : MonoBehaviour
 {
     /// <summary>
-    /// i picks the side: 0 enters from the right going left, anything else mirrored from the left.
+    /// side: 0 enters from the right going left, anything else mirrored from the left.
     /// dontAdd holds the lane whose cheese this enemy ate, -1 for none.
     /// </summary>
-    int i, dontAdd = -1;
+    int side, dontAdd = -1;
     private float screenWidth;
     private float screenHeight;
 
@@ -28,7 +28,7 @@ public class EnemyController : MonoBehaviour
         screenHeight = Camera.main.ScreenToWorldPoint(new Vector3(0f, Screen.height, 0f)).y * 2f;
 
         enemyMoveSpeed = GameDifficultyController.getEnemyMoveSpeed();
-        i = Random.Range(0, 2);
+        side = Random.Range(0, 2);
 
         // Negative x so the default sprite faces left for enemies coming from the right.
         transform.localScale = new Vector3(screenWidth * -0.07f / renderer.bounds.size.x, screenHeight * 0.0467f / renderer.bounds.size.y, 0f);
@@ -48,7 +48,7 @@ public class EnemyController : MonoBehaviour
                     transform.position = new Vector3(screenWidth / 2f + renderer.bounds.size.x, screenHeight * (-.05f) + renderer.bounds.size.y / 2f, 0f);
                 }
 
-        if (i != 0)
+        if (side != 0)
         {
             Vector3 flip = transform.localScale;
             flip.x *= -1;
@@ -87,18 +87,18 @@ public class EnemyController : MonoBehaviour
                 dontAdd = transform.name[transform.name.Length - 8] - 48;
             }
 
-            if (transform.position.x <= (screenWidth / 2f + renderer.bounds.size.x / 2f) * (-1f) && i == 0)
+            if (transform.position.x <= (screenWidth / 2f + renderer.bounds.size.x / 2f) * (-1f) && side == 0)
             {
                 Destroy(gameObject);
             }
             else
-                if (transform.position.x >= screenWidth / 2f + renderer.bounds.size.x / 2f && i != 0)
+                if (transform.position.x >= screenWidth / 2f + renderer.bounds.size.x / 2f && side != 0)
                 {
                     Destroy(gameObject);
                 }
                 else
                 {
-                    if (i != 0)
+                    if (side != 0)
                     {
                         // Per-frame step of 1/speed world units, so a lower enemyMoveSpeed means
                         // faster enemies.

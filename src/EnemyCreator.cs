@@ -30,11 +30,11 @@ public class EnemyCreator : MonoBehaviour
 		{
             if (levels.Count > 0)
             {
-                int concurLevel = Random.Range(0, levels.Count);
-                int x = levels[concurLevel];
+                int index = Random.Range(0, levels.Count);
+                int lane = levels[index];
                 // Removing the lane keeps two enemies from sharing it at once.
-                levels.Remove(x);
-                Instantiate(enemy[x-1]);
+                levels.Remove(lane);
+                Instantiate(enemy[lane-1]);
             }
 			startTime = Time.time + GameDifficultyController.getEnemyCreateTime();
 		}

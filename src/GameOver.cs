@@ -67,8 +67,8 @@ public class GameOver : MonoBehaviour {
         }
 
 		// Adds up kills from every round.
-		int externalKilled = PlayerPrefs.GetInt("totalkilled", 0);
-		PlayerPrefs.SetInt("totalkilled", externalKilled + GameStatistics.enemyKilled);
+		int totalKilled = PlayerPrefs.GetInt("totalkilled", 0);
+		PlayerPrefs.SetInt("totalkilled", totalKilled + GameStatistics.enemyKilled);
 
 		var chooseLevelScript = retry.GetComponent<PauseMenuButton>();
 		chooseLevelScript.level = "Shooter";

@@ -65,9 +65,9 @@ public class PlayerController : MonoBehaviour {
                 onStateChange(playerStates.still);
         }
 
-        float tilt2 = Input.GetAxis("Fire2");
+        float fire = Input.GetAxis("Fire2");
         // Any touch counts as fire, including the one that taps the pause button.
-        if (tilt2 > 0 || Input.touchCount > 0)
+        if (fire > 0 || Input.touchCount > 0)
         {
             if (onStateChange != null)
                 onStateChange(playerStates.firingWeapon);

@@ -6,17 +6,17 @@ public class PlayerStateListener : MonoBehaviour {
 
 	public GameObject bulletPrefab;
 	public Transform bulletSpawnTransform;
-	PlayerController temp;
+	PlayerController playerController;
 	float screenWidth;
 	float screenHeight;
 	public AudioClip clip;
-	int flag = 1;
+	int isSoundOn = 1;
 	float volume = 1;
 
 	void Awake () {
-        temp = gameObject.GetComponent<PlayerController>();
+        playerController = gameObject.GetComponent<PlayerController>();
 		// Subscribes in Awake so it is in place before PlayerController.Update first runs.
-		temp.onStateChange += new PlayerController.playerStateHandler (onStateChange);
+		playerController.onStateChange += new PlayerController.playerStateHandler (onStateChange);
 	}
 
     void Start()
@@ -24,9 +24,9 @@ public class PlayerStateListener : MonoBehaviour {
         screenWidth = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0, 0)).x * 2;
         screenHeight = Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height, 0)).y * 2;
 		// 1 means sound on, as the settings dialog writes it.
-		flag= PlayerPrefs.GetInt("isSoundOn", 1);
+		isSoundOn= PlayerPrefs.GetInt("isSoundOn", 1);
 		volume = PlayerPrefs.GetFloat ("volume", 1f);
-		temp.stateDelayTimer [ (int)PlayerController.playerStates.firingWeapon ] = 0;
+		playerController.stateDelayTimer [ (int)PlayerController.playerStates.firingWeapon ] = 0;
     }
 	
     void LateUpdate()
@@ -107,7 +107,7 @@ public class PlayerStateListener : MonoBehaviour {
 					onStateChange(currentState);
 					break;
 				}
-					if ( flag == 1)
+					if ( isSoundOn == 1)
 					{
 							audio.volume = volume;
 							audio.PlayOneShot(clip);					
@@ -119,7 +119,7 @@ public class PlayerStateListener : MonoBehaviour {
 					bullet.transform.position = bulletSpawnTransform.position;
 					// Blocks further shots for 0.28 s; checkIfAbortOnStateCondition reads this
 					// timer.
-					temp.stateDelayTimer [ (int)PlayerController.playerStates.firingWeapon ] = Time.time + 0.28f;
+					playerController.stateDelayTimer [ (int)PlayerController.playerStates.firingWeapon ] = Time.time + 0.28f;
 					// Reaches the same state check as above; then firingWeapon becomes the current
 					// state.
 					onStateChange(currentState);
@@ -153,7 +153,7 @@ public class PlayerStateListener : MonoBehaviour {
 			break;
 		case PlayerController.playerStates.firingWeapon:
 			// Firing is refused while the cooldown time is still ahead.
-			if (temp.stateDelayTimer [(int)PlayerController.playerStates.firingWeapon] > Time.time)
+			if (playerController.stateDelayTimer [(int)PlayerController.playerStates.firingWeapon] > Time.time)
 			{
 				returnValue = true;
 			}

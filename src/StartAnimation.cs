@@ -5,14 +5,14 @@ public class StartAnimation : MonoBehaviour {
     int sec = 3;
     bool animationEnd;
     float time;
-    Rect score;
+    Rect countdownRect;
     public GUIStyle sc;
 
     void Start()
     {
         // Each digit of the countdown stays on screen for one second.
         time = Time.time + 1.0f ;
-        score = new Rect(Screen.width / 2 - Screen.width * 0.05f, Screen.height / 2 - Screen.width * 0.1f, 0f, 0f);
+        countdownRect = new Rect(Screen.width / 2 - Screen.width * 0.05f, Screen.height / 2 - Screen.width * 0.1f, 0f, 0f);
         sc.fontSize = (int)(Screen.width * 0.2f);
         sc.normal.textColor = Color.red;
     }
@@ -43,7 +43,7 @@ public class StartAnimation : MonoBehaviour {
 
     void OnGUI()
     {
-        GUI.Label(score, "" + sec, sc);
+        GUI.Label(countdownRect, "" + sec, sc);
     }
 
     void animationEnded()
