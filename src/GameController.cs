@@ -36,8 +36,7 @@ public class GameController : MonoBehaviour {
             if (GameStatistics.enemyKilled > score)
             {
                 PlayerPrefs.SetInt("highscore", GameStatistics.enemyKilled);
-                // Integer division: the result is 0 unless every bullet hit, assuming bullets is
-                // an int.
+                // bullets is a float, so this is the share of shots that killed, as a whole percent.
                 PlayerPrefs.SetInt("percent", (int)((GameStatistics.enemyKilled / GameStatistics.bullets) * 100));
             }
             if (PlayerPrefs.GetInt("challenge", 0) != 0)

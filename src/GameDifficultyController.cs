@@ -27,8 +27,8 @@ public class GameDifficultyController : MonoBehaviour {
         if(GameStatistics.enemyKilled % 5 == 0) {
             if (GameStatistics.enemyKilled == previous)
                 return;
-            // Each step adds 0.7 to the speed floor of 5 and shortens the other timings, each
-            // clamped at its limit.
+            // Each step takes 0.7 off the mice's move divisor (smaller is faster, down to 5) and
+            // shortens the other timings, each clamped at its limit.
             enemyMoveSpeed = (enemyMoveSpeed > 5f)?enemyMoveSpeed-.7f:5f;
             enemyCreateTime = (enemyCreateTime > .4f)?enemyCreateTime-.1f:.5f;
             cheeseEatingTime = (cheeseEatingTime > .15f)?cheeseEatingTime-.05f:.15f;
